@@ -1,0 +1,7 @@
+namespace GarraRen
+{
+	[System.AttributeUsage(System.AttributeTargets.Class, AllowMultiple = false)]
+	sealed class ProviderAttribute : System.Attribute
+	{
+	}
+}
