@@ -9,6 +9,25 @@ namespace GarraRen.ScreenSaver.Helpers
         public static extern bool GetClientRect(IntPtr hWnd, out RECT lpRect);
     }
 
+    [StructLayout(LayoutKind.Sequential)]
+    struct RECT
+    {
+        public int Left;
+        public int Top;
+        public int Right;
+        public int Bottom;
+
+        public int Width
+        {
+            get { return Right - Left; }
+        }
+
+        public int Height
+        {
+            get { return Bottom - Top; }
+        }
+    }
+
     [Flags]
     enum WindowStyles : uint
     {
