@@ -15,8 +15,9 @@ namespace GarraRen.Tests
 
             SilentExeptionProcessor.Process(new InvalidOperationException("page failed"));
 
-            var written = Directory.GetFiles(ApplicationData.GetLogsFolder()).Except(before).Single();
-            Assert.Equal("page failed", File.ReadAllText(written));
+            // The slideshow's tests may log their own failures beside it.
+            var written = Directory.GetFiles(ApplicationData.GetLogsFolder()).Except(before).Select(File.ReadAllText);
+            Assert.Contains("page failed", written);
         }
     }
 }

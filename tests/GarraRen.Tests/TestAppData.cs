@@ -8,7 +8,9 @@ namespace GarraRen.Tests
     {
         static TestAppData()
         {
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Path.GetTempPath(), "GarraRen.Tests", Guid.NewGuid().ToString()));
+            var folder = Path.Combine(Path.GetTempPath(), "GarraRen.Tests", Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", folder);
         }
 
         public static void Use()

@@ -138,9 +138,10 @@ namespace GarraRen.ScreenSaver.Models
             slides.Add(slide, cancellation.Token);
         }
 
-        /// <summary>Runs the action; a failure is logged and followed by a pause.</summary>
+        /// <summary>Runs the action, unless the loading is stopped; a failure is logged and followed by a pause.</summary>
         bool Try(Action action)
         {
+            cancellation.Token.ThrowIfCancellationRequested();
             try
             {
                 action();
