@@ -63,11 +63,12 @@ namespace Majestic12
                 }
                 else if (node.NodeType == HtmlNodeType.Element)
                 {
-                    var open = new HTMLchunk { oType = HTMLchunkType.OpenTag, sTag = node.Name, bClosure = !node.HasChildNodes, oParams = new Dictionary<string, string>() };
+                    var open = new HTMLchunk { oType = HTMLchunkType.OpenTag, sTag = node.Name, bClosure = !node.HasChildNodes && node.OuterHtml.EndsWith("/>"), oParams = new Dictionary<string, string>() };
                     foreach (var attribute in node.Attributes)
                         open.oParams[attribute.Name] = attribute.DeEntitizeValue;
                     yield return open;
-                    if (open.bClosure)
+                    // A tag written <x/>, or a void tag such as <img>, has no close tag.
+                    if (open.bClosure || node.EndNode == node)
                         continue;
 
                     if (node.Name == "script" || node.Name == "style")

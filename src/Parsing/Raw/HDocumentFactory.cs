@@ -1,10 +1,14 @@
 namespace GarraRen.Parsing.Raw
 {
+	using System;
 	using System.Collections.Generic;
+	using System.Linq;
 	using Majestic12;
 
 	public static class HDocumentFactory
 	{
+		static readonly HashSet<string> VoidTags = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "area", "base", "br", "col", "embed", "hr", "img", "input", "link", "meta", "param", "source", "track", "wbr" };
+
 		public static HDocument Create(string data)
 		{
 			using (var parser = new HTMLparser(data))	{
@@ -36,13 +40,14 @@ namespace GarraRen.Parsing.Raw
 								foreach (string name in chunk.oParams.Keys)
 									tag.Attributes.Add(new HAttribute(name, chunk.GetParamValue(name)));
 							}
-							if (chunk.bClosure) parents.Pop();
+							if (chunk.bClosure || VoidTags.Contains(chunk.sTag)) parents.Pop();
 						}
 						break;
 					case HTMLchunkType.CloseTag:
-						if (chunk.bEndClosure) break;
+						// A close tag closes its own open tag and what is left open in it; a stray one closes nothing.
+						if (chunk.bEndClosure || !parents.OfType<HTag>().Any(x => StringComparer.OrdinalIgnoreCase.Equals(x.Tag, chunk.sTag))) break;
 						level--;
-						if (parents.Count > 1) parents.Pop();
+						while (parents.Count > 1 && !StringComparer.OrdinalIgnoreCase.Equals(((HTag)parents.Pop()).Tag, chunk.sTag)) { }
 						break;
 					case HTMLchunkType.Script:
 						parents.Peek().Children.Add(new HScript(parents.Peek(), chunk.oHTML));
