@@ -1,13 +1,12 @@
 namespace GarraRen.Parsing.Raw
 {
-	using System;
 	using System.Collections.Generic;
 	using System.Linq;
 	using Majestic12;
 
 	public static class HDocumentFactory
 	{
-		static readonly HashSet<string> VoidTags = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "area", "base", "br", "col", "embed", "hr", "img", "input", "link", "meta", "param", "source", "track", "wbr" };
+		static readonly HashSet<string> VoidTags = new HashSet<string> { "area", "base", "br", "col", "embed", "hr", "img", "input", "link", "meta", "param", "source", "track", "wbr" };
 
 		public static HDocument Create(string data)
 		{
@@ -45,9 +44,9 @@ namespace GarraRen.Parsing.Raw
 						break;
 					case HTMLchunkType.CloseTag:
 						// A close tag closes its own open tag and what is left open in it; a stray one closes nothing.
-						if (chunk.bEndClosure || !parents.OfType<HTag>().Any(x => StringComparer.OrdinalIgnoreCase.Equals(x.Tag, chunk.sTag))) break;
+						if (chunk.bEndClosure || !parents.OfType<HTag>().Any(x => x.Tag == chunk.sTag)) break;
 						level--;
-						while (parents.Count > 1 && !StringComparer.OrdinalIgnoreCase.Equals(((HTag)parents.Pop()).Tag, chunk.sTag)) { }
+						while (((HTag)parents.Pop()).Tag != chunk.sTag) { }
 						break;
 					case HTMLchunkType.Script:
 						parents.Peek().Children.Add(new HScript(parents.Peek(), chunk.oHTML));
