@@ -140,7 +140,7 @@ namespace GarraRen.ScreenSaver
                 parameters.Height = rect.Height;
                 parameters.Width = rect.Width;
                 parameters.ParentWindow = target;
-                parameters.WindowStyle = 0x40000000 | 0x10000000 | 0x02000000;
+                parameters.WindowStyle = (int)(WindowStyles.WS_CHILD | WindowStyles.WS_VISIBLE | WindowStyles.WS_CLIPCHILDREN);
 
                 var source = new HwndSource(parameters);
 

@@ -55,7 +55,7 @@ namespace GarraRen.ScreenSaver.Models
         /// <summary>The settings file holds these values as bytes and refuses a larger one.</summary>
         static int InByteRange(int value)
         {
-            if (value < 1 || value > 255)
+            if (value < 1 || value > Byte.MaxValue)
                 throw new ArgumentOutOfRangeException("value", "Takes 1 to 255.");
             return value;
         }
