@@ -44,11 +44,11 @@ namespace GarraRen
                 let slideDelay = element.Element("slideDelay")
                 let skipLargeImages = element.Element("skipLargeImages")
                 let slideBufferSize = element.Element("slideBufferSize")
-                let cacheSlidesInCacheOfEmergency = element.Element("cacheSlidesInCaseOfEmergency")
+                let cacheSlidesInCaseOfEmergency = element.Element("cacheSlidesInCaseOfEmergency")
                 where IsByte(slideDelay)
                 where IsBoolean(skipLargeImages)
                 where IsByte(slideBufferSize)
-                where IsBoolean(cacheSlidesInCacheOfEmergency)
+                where IsBoolean(cacheSlidesInCaseOfEmergency)
                 let providers =
                     from provider in element.Elements("provider")
                     where IsGuid(provider)
@@ -58,7 +58,7 @@ namespace GarraRen
                     SlideDelay = Byte.Parse(slideDelay.Value),
                     SkipLargeImages = Boolean.Parse(skipLargeImages.Value),
                     SlideBufferSize = Byte.Parse(slideBufferSize.Value),
-                    CacheSlidesInCaseOfEmergency = Boolean.Parse(cacheSlidesInCacheOfEmergency.Value),
+                    CacheSlidesInCaseOfEmergency = Boolean.Parse(cacheSlidesInCaseOfEmergency.Value),
                     Providers = providers.ToList(),
                 };
 
