@@ -40,10 +40,10 @@ namespace GarraRen.Providers
 
         public override IEnumerable<Demotywator> FindSlides(HDocument document)
         {
-            var entries = document.Descendants("div", x => x.Name == "id" && x.Value == "image-box")
-                                  .Select(tag => new { tag, ielement = tag.Descendants("img").FirstOrDefault() })
-                                  .Where(e => e.ielement != null)
-                                  .Select(e => new { Image = e.ielement.Attributes["src"] });
+            var entries = from tag in document.Descendants("div", x => x.Name == "id" && x.Value == "image-box")
+                          let ielement = tag.Descendants("img").FirstOrDefault()
+                          where ielement != null
+                          select new { Image = ielement.Attributes["src"] };
 
             foreach (var entry in entries)
             {

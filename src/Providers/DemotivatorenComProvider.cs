@@ -40,13 +40,13 @@ namespace GarraRen.Providers
 
         public override IEnumerable<Demotywator> FindSlides(HDocument document)
         {
-            var entries = document.Descendants("div", x => x.Name == "class" && x.Value == "demot")
-                                  .Select(tag => new { tag, title = tag.Descendants("h3").FirstOrDefault() })
-                                  .Where(e => e.title != null)
-                                  .SelectMany(e => e.tag.Descendants("div", x => x.Name == "class" && x.Value == "demotimg"), (e, itag) => new { e, itag })
-                                  .Select(e => new { e, ielement = e.itag.Descendants("img").FirstOrDefault() })
-                                  .Where(e => e.ielement != null)
-                                  .Select(e => new { Title = e.e.e.title.Descendants<HText>().Select(x => x.Value).FirstOrDefault() ?? string.Empty, Image = e.ielement.Attributes["src"] });
+            var entries = from tag in document.Descendants("div", x => x.Name == "class" && x.Value == "demot")
+                          let title = tag.Descendants("h3").FirstOrDefault()
+                          where title != null
+                          from itag in tag.Descendants("div", x => x.Name == "class" && x.Value == "demotimg")
+                          let ielement = itag.Descendants("img").FirstOrDefault()
+                          where ielement != null
+                          select new { Title = title.Descendants<HText>().Select(x => x.Value).FirstOrDefault() ?? string.Empty, Image = ielement.Attributes["src"] };
 
             foreach (var entry in entries)
             {
