@@ -24,8 +24,7 @@ namespace GarraRen
                 return new TSettings();
 
             var document = XDocument.Load(filename);
-            var settings = parser(document) ?? new TSettings();
-            return settings;
+            return parser(document) ?? new TSettings();
         }
     }
 }

@@ -96,7 +96,7 @@ namespace GarraRen.ScreenSaver
 
         private Window CreateTarget(int left, int top, int width, int height)
         {   
-            var window = new Views.MainWindow
+            return new Views.MainWindow
             {   
                 Left = left,   
                 Top = top,   
@@ -104,8 +104,6 @@ namespace GarraRen.ScreenSaver
                 Height = height,   
                 WindowState = WindowState.Maximized
             };
-
-            return window;
         }
         
         private Window CreateSettings(string handle)
@@ -128,31 +126,29 @@ namespace GarraRen.ScreenSaver
                 DataContext = new MainMV(false)      
             };
 
+            // The handle arrives as decimal text, and int.Parse throws on anything else.
+            var target = new IntPtr(int.Parse(handle));   
+            RECT rect;   
+            Win32API.GetClientRect(target, out rect);
+
+            var parameters = new HwndSourceParameters("sourceParams");
+            parameters.PositionX = 0;
+            parameters.PositionY = 0;
+            parameters.Height = rect.Height;
+            parameters.Width = rect.Width;
+            parameters.ParentWindow = target;
+            parameters.WindowStyle = (int)(WindowStyles.WS_CHILD | WindowStyles.WS_VISIBLE | WindowStyles.WS_CLIPCHILDREN);
+
+            var source = new HwndSource(parameters);
+
+            // When the host window goes away the source is disposed, and the MainWindow that
+            // supplied the visuals is closed with it.
+            source.Disposed += (sender, args) =>
             {   
-                // The handle arrives as decimal text, and int.Parse throws on anything else.
-                var target = new IntPtr(int.Parse(handle));   
-                RECT rect;   
-                Win32API.GetClientRect(target, out rect);
+                window.Close();   
+            };
 
-                var parameters = new HwndSourceParameters("sourceParams");
-                parameters.PositionX = 0;
-                parameters.PositionY = 0;
-                parameters.Height = rect.Height;
-                parameters.Width = rect.Width;
-                parameters.ParentWindow = target;
-                parameters.WindowStyle = (int)(WindowStyles.WS_CHILD | WindowStyles.WS_VISIBLE | WindowStyles.WS_CLIPCHILDREN);
-
-                var source = new HwndSource(parameters);
-
-                // When the host window goes away the source is disposed, and the MainWindow that
-                // supplied the visuals is closed with it.
-                source.Disposed += (sender, args) =>
-                {   
-                    window.Close();   
-                };
-
-                source.RootVisual = window.RootVisual;
-            }
+            source.RootVisual = window.RootVisual;
         }
     }
 }
